@@ -519,6 +519,10 @@ public class Game_Manager : MonoBehaviour {
 	private void Update ()
 	{
 		setCountText();
+		if(isCamera)
+		{
+			came_on();
+		}
 		
 		// Escape toggles pause only while the level is neither complete nor failed, so the result
 		// dialogues cannot be hidden by pausing. Pausing sets timeScale to 0, which also freezes
@@ -738,6 +742,7 @@ public class Game_Manager : MonoBehaviour {
 			Store_Manager.instance.add_cashl1();
 			PlayerPrefs.Save();
 		}
+		isComplete = true;
 		PlaySound.instance.flySound_Pause();
 		PlaySound.instance.PlayCompleteSound();
 		add_health_val = PlayerPrefs.GetInt("health_Index");
@@ -771,6 +776,7 @@ public class Game_Manager : MonoBehaviour {
 		else if(!plane_activator.is_missionTimeOver)
 		{
 		}
+		isFailed = true;
 		PlaySound.instance.flySound_Pause();
 		PlaySound.instance.PlayFailedSound();
 		gamePlay.SetActive(false);
