@@ -70,6 +70,8 @@ public static class Level_Scene
 		manager.hand = new GameObject("Hand");
 		manager.handle_anim = new GameObject("Handle");
 		manager.handle_anim.AddComponent<Image>();
+		manager.hand.SetActive(manager.isDemo_level);
+		manager.handle_anim.SetActive(manager.isDemo_level);
 		manager.stars_on_Complete = new GameObject[] { Hidden("Star_1"), Hidden("Star_2"), Hidden("Star_3") };
 		manager.Wrong_Landing = Hidden("WrongLanding");
 		manager.squareCheckPoint = new GameObject("SquareCheckPoint");
